@@ -5,10 +5,10 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 	/// </summary>
 	internal sealed class InstrumentInfo
 	{
-		private Agilent.TMFramework.InstrumentIO.Discovery.InstrAttributes m_instrAttributes;
+		private InstrResource m_instrAttributes;
 		private string m_idnResponse;
 
-		public InstrumentInfo(Agilent.TMFramework.InstrumentIO.Discovery.InstrAttributes instrAttributes)
+		public InstrumentInfo(InstrResource instrAttributes)
 		{
 			m_instrAttributes = instrAttributes;
 			// Starts empty rather than null, so readers can use it without a null check even when
@@ -28,7 +28,7 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 			}
 		}
 
-		public Agilent.TMFramework.InstrumentIO.Discovery.InstrAttributes InstrAttributes
+		public InstrResource InstrAttributes
 		{
 			get
 			{

@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using Agilent.TMFramework.InternalUtils;
-using Agilent.TMFramework.InternalUtils.WinForms;
 using Agilent.TMFramework.InstrumentIO;
 
 namespace Agilent.TMFramework.InstrumentIO.Configuration

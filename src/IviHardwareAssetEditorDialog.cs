@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using Agilent.TMFramework.InternalUtils.WinForms;
 using Ivi.ConfigServer.Interop;
 
 namespace Agilent.TMFramework.InstrumentIO.Configuration

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Agilent.TMFramework.InstrumentIO;
-using Agilent.TMFramework.InstrumentIO.VisaInterop;
 using Agilent.TMFramework.InternalUtils;
 using Agilent.TMToolkit.Utils;
 using Ivi.ConfigServer.Interop;
