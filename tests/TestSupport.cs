@@ -17,5 +17,25 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 			File.WriteAllLines(path, lines);
 			Environment.SetEnvironmentVariable("VISA_STANDIN_INSTRUMENTS", path);
 		}
+
+		/// <summary>Finds a control of a dialog by the name its designer code gives it.</summary>
+		public static T Find<T>(Control parent, string name) where T : Control
+		{
+			return (T)parent.Controls.Find(name, true)[0];
+		}
+
+		/// <summary>Types into a text box of the dialog.</summary>
+		public static void Type(Control parent, string textBoxName, string text)
+		{
+			Find<TextBox>(parent, textBoxName).Text = text;
+		}
+
+		/// <summary>Clicks the dialog's OK button and says whether the dialog would close.</summary>
+		public static bool ClickOk(Form dialog)
+		{
+			Find<Button>(dialog, "m_okButton").PerformClick();
+			Application.DoEvents();
+			return dialog.DialogResult == DialogResult.OK;
+		}
 	}
 }

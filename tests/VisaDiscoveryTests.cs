@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using Xunit;
 
@@ -52,6 +53,62 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 			Assert.Equal(5, progress.First().PercentComplete);
 			Assert.Equal(100, progress.Last().PercentComplete);
 			Assert.Equal(progress.Select(p => p.PercentComplete).OrderBy(p => p), progress.Select(p => p.PercentComplete));
+		}
+
+		[Fact]
+		public void NoInstrumentsGiveAnEmptyArray()
+		{
+			TestSupport.UseInstruments("# nothing connected");
+			using (VisaDiscovery discovery = new VisaDiscovery())
+				Assert.Empty(discovery.DetectInstruments("?*"));
+		}
+
+		[Fact]
+		public void IdentificationGivesEachReplyAndGoesOnPastOneThatDoesNotAnswer()
+		{
+			TestSupport.UseInstruments(
+				"GPIB0::22::INSTR|HEWLETT-PACKARD,34401A,0,11-5-2",
+				"ASRL1::INSTR",
+				"TCPIP0::localhost::inst0::INSTR|Agilent Technologies,33522A,MY50001234,2.03");
+			using (VisaDiscovery discovery = new VisaDiscovery())
+			{
+				string[] replies = discovery.IdentifyIntruments(new[] { "GPIB0::22::INSTR", "ASRL1::INSTR", "TCPIP0::localhost::inst0::INSTR" });
+
+				Assert.Equal(new[] { "HEWLETT-PACKARD,34401A,0,11-5-2", "", "Agilent Technologies,33522A,MY50001234,2.03" }, replies);
+			}
+		}
+
+		[Fact]
+		public void DetailsDescribeGpibTcpipAndVxiInstruments()
+		{
+			TestSupport.UseInstruments(
+				"GPIB0::22::INSTR|HEWLETT-PACKARD,34401A,0,11-5-2",
+				"TCPIP0::localhost::inst0::INSTR",
+				"VXI0::24::INSTR||manf=4095 model=272");
+			NameValueCollection gpib, tcpip, vxi;
+			using (VisaDiscovery discovery = new VisaDiscovery())
+			{
+				InstrResource[] found = discovery.DetectInstruments("?*");
+				found[0].IdnResponse = discovery.IdentifyInstrument(found[0].ResourceName);
+				gpib = VisaDiscovery.GetInstrResourceDetails(found[0]);
+				tcpip = VisaDiscovery.GetInstrResourceDetails(found[1]);
+				vxi = VisaDiscovery.GetInstrResourceDetails(found[2]);
+			}
+
+			Assert.Equal(new[] { "*IDN? response", "Resource", "Primary address", "Secondary address" }, gpib.AllKeys);
+			Assert.Equal(new[] { "HEWLETT-PACKARD,34401A,0,11-5-2", "GPIB0::22::INSTR", "22", "None" }, Values(gpib));
+			Assert.Equal(new[] { "*IDN? response", "Resource", "Host name", "IP address", "LAN device name", "Interface protocol",
+				"Remote interface type" }, tcpip.AllKeys);
+			Assert.Equal(new[] { "", "TCPIP0::localhost::inst0::INSTR", "localhost", "localhost", "inst0", "Unknown", "Unknown" }, Values(tcpip));
+			Assert.Equal(new[] { "*IDN? response", "Resource", "Logical address", "Slot", "Mainframe logical address", "Device class",
+				"Manufacturer", "Model", "Model description" }, vxi.AllKeys);
+			Assert.Equal(new[] { "", "VXI0::24::INSTR", "24", "Unknown", "Unknown", "Unknown", "Hewlett-Packard", "E1406A", "Command Module" },
+				Values(vxi));
+		}
+
+		private static string[] Values(NameValueCollection details)
+		{
+			return details.AllKeys.Select(key => details[key]).ToArray();
 		}
 	}
 }

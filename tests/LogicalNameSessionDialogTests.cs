@@ -1,0 +1,111 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Agilent.TMFramework.InternalUtils;
+using Ivi.ConfigServer.Interop;
+using Xunit;
+
+namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
+{
+	public class LogicalNameSessionDialogTests
+	{
+		private readonly IviConfigStore m_store = new IviConfigStoreClass();
+		private readonly IviLogicalName m_logicalName;
+		private readonly IviSession m_session;
+
+		public LogicalNameSessionDialogTests()
+		{
+			foreach (string name in new[] { "Dmm", "Scope" })
+				m_store.HardwareAssets.Add(new IviHardwareAssetClass { Name = name, IOResourceDescriptor = "GPIB0::22::INSTR" });
+			m_store.SoftwareModules.Add(new IviSoftwareModuleClass { Name = "ag3440x", Prefix = "ag3440x" });
+			m_store.SoftwareModules.Add(new IviSoftwareModuleClass { Name = "hp34401a" });
+			m_session = new IviDriverSessionClass { Name = "MyDmm", Description = "old", HardwareAsset = m_store.HardwareAssets["Dmm"] };
+			m_store.Sessions.Add(m_session);
+			m_logicalName = new IviLogicalNameClass { Name = "MyDmm", Description = "old", Session = m_session };
+			m_store.LogicalNames.Add(m_logicalName);
+		}
+
+		private Form Open(string kind)
+		{
+			Form dialog;
+			if (kind == "direct-io")
+				dialog = new DirectIoLogicalNameSessionDialog(m_store, m_logicalName);
+			else if (kind == "ivi-c")
+				dialog = new IviCLogicalNameSessionDialog(m_store, m_logicalName);
+			else
+				dialog = new VxipnpLogicalNameSessionDialog(m_store, m_logicalName);
+			dialog.Show();
+			return dialog;
+		}
+
+		private static void Pick(Form dialog, string comboBoxName, string item)
+		{
+			TestSupport.Find<ComboBox>(dialog, comboBoxName).SelectedItem = item;
+		}
+
+		[Theory]
+		[InlineData("direct-io", null)]
+		[InlineData("ivi-c", "ag3440x")]
+		[InlineData("vxipnp", "hp34401a")]
+		public void EditsLandInTheLogicalNameAndItsSession(string kind, string driver)
+		{
+			using (Form dialog = Open(kind))
+			{
+				Assert.Equal("Dmm", TestSupport.Find<ComboBox>(dialog, "m_instrumentComboBox").SelectedItem);
+				TestSupport.Type(dialog, "m_nameTextBox", "BenchDmm");
+				TestSupport.Type(dialog, "m_descTextBox", "new");
+				Pick(dialog, "m_instrumentComboBox", "Scope");
+				if (driver != null)
+				{
+					ComboBox drivers = TestSupport.Find<ComboBox>(dialog, "m_driverComboBox");
+					Assert.Equal(new object[] { driver }, drivers.Items.Cast<object>());
+					drivers.SelectedItem = driver;
+				}
+
+				Assert.True(TestSupport.ClickOk(dialog));
+			}
+			Assert.Equal("BenchDmm", m_logicalName.Name);
+			Assert.Equal("new", m_logicalName.Description);
+			Assert.Same(m_session, m_logicalName.Session);
+			Assert.Equal("BenchDmm", m_session.Name);
+			Assert.Equal("new", m_session.Description);
+			Assert.Same(m_store.HardwareAssets["Scope"], m_session.HardwareAsset);
+			if (driver != null)
+				Assert.Same(m_store.SoftwareModules[driver], m_session.SoftwareModule);
+		}
+
+		[Theory]
+		[InlineData("direct-io", false)]
+		[InlineData("ivi-c", false)]
+		[InlineData("vxipnp", true)]
+		public void AnEmptyNameOrNoInstrumentKeepsTheDialogOpenAndChangesNothing(string kind, bool emptyName)
+		{
+			if (!emptyName)
+				m_session.HardwareAsset = null;
+			using (Form dialog = Open(kind))
+			{
+				if (emptyName)
+					TestSupport.Type(dialog, "m_nameTextBox", "");
+				Assert.Equal(emptyName ? "Dmm" : null, TestSupport.Find<ComboBox>(dialog, "m_instrumentComboBox").SelectedItem);
+				TestSupport.Type(dialog, "m_descTextBox", "new");
+
+				Assert.False(TestSupport.ClickOk(dialog));
+			}
+			Assert.Equal("MyDmm", m_logicalName.Name);
+			Assert.Equal("old", m_logicalName.Description);
+			Assert.Equal("old", m_session.Description);
+		}
+
+		[Fact]
+		public void TheIviCDialogNamesItsDriverTypeAndRefusesALogicalNameWithNoSession()
+		{
+			m_session.SoftwareModule = m_store.SoftwareModules["ag3440x"];
+			using (Form dialog = Open("ivi-c"))
+				Assert.Equal("IVI-C Session Properties - MyDmm", dialog.Text);
+
+			m_logicalName.Session = null;
+			IviInvalidItemException e = Assert.Throws<IviInvalidItemException>(() => new IviCLogicalNameSessionDialog(m_store, m_logicalName));
+			Assert.Equal("The logical name 'MyDmm' has no session.", e.Message);
+		}
+	}
+}
