@@ -93,7 +93,6 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 			this.m_okButton.AccessibleName = ((string)(resources.GetObject("m_okButton.AccessibleName")));
 			this.m_okButton.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("m_okButton.Anchor")));
 			this.m_okButton.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("m_okButton.BackgroundImage")));
-			this.m_okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.m_okButton.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("m_okButton.Dock")));
 			this.m_okButton.Enabled = ((bool)(resources.GetObject("m_okButton.Enabled")));
 			this.m_okButton.FlatStyle = ((System.Windows.Forms.FlatStyle)(resources.GetObject("m_okButton.FlatStyle")));
@@ -199,9 +198,8 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 			bool valid = m_directIOLogicalNameSessionEditor.ValidateValues();
 			if(!valid)
 			{
-				// The OK button's DialogResult is OK, so the form would close after this handler.
-				// Resetting it to None keeps the dialog open while the editor reports invalid
-				// values.
+				// The OK button sets no DialogResult of its own (under Mono that would close the
+				// dialog whatever this handler does), so with None the dialog stays open for correction.
 				DialogResult = DialogResult.None;
 				return;
 			}

@@ -80,7 +80,6 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration{
       this.m_okButton.AccessibleName = ((string)(resources.GetObject("m_okButton.AccessibleName")));
       this.m_okButton.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("m_okButton.Anchor")));
       this.m_okButton.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("m_okButton.BackgroundImage")));
-      this.m_okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
       this.m_okButton.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("m_okButton.Dock")));
       this.m_okButton.Enabled = ((bool)(resources.GetObject("m_okButton.Enabled")));
       this.m_okButton.FlatStyle = ((System.Windows.Forms.FlatStyle)(resources.GetObject("m_okButton.FlatStyle")));
@@ -186,8 +185,8 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration{
     private void m_okButton_Click(object sender, System.EventArgs e) {
       bool valid = m_iviCLogicalNameSessionEditor.ValidateValues();
       if (!valid){
-        // The OK button's DialogResult.OK would close the form. Resetting it to None keeps the
-        // dialog open so the user can correct the values.
+        // The OK button sets no DialogResult of its own (under Mono that would close the
+        // dialog whatever this handler does), so with None the dialog stays open for correction.
         DialogResult = DialogResult.None;
         return; //User needs to correct input
       }

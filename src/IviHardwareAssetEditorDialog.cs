@@ -110,7 +110,6 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
             this.m_okButton.AccessibleName = ((string)(resources.GetObject("m_okButton.AccessibleName")));
             this.m_okButton.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("m_okButton.Anchor")));
             this.m_okButton.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("m_okButton.BackgroundImage")));
-            this.m_okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.m_okButton.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("m_okButton.Dock")));
             this.m_okButton.Enabled = ((bool)(resources.GetObject("m_okButton.Enabled")));
             this.m_okButton.FlatStyle = ((System.Windows.Forms.FlatStyle)(resources.GetObject("m_okButton.FlatStyle")));
@@ -191,8 +190,8 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
             bool valuesOK = m_iviHardwareAssetEditor.ValidateValues();
             if (!valuesOK)
             {
-                // The OK button's DialogResult is set to OK in the designer, so without resetting
-                // it here the form would close even though validation failed.
+                // The OK button sets no DialogResult of its own (under Mono that would close the
+                // dialog whatever this handler does), so with None the dialog stays open for correction.
                 DialogResult = DialogResult.None;
                 return;
             }

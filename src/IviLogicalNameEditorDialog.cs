@@ -79,7 +79,6 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 			this.m_okButton.AccessibleName = ((string)(resources.GetObject("m_okButton.AccessibleName")));
 			this.m_okButton.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("m_okButton.Anchor")));
 			this.m_okButton.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("m_okButton.BackgroundImage")));
-			this.m_okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.m_okButton.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("m_okButton.Dock")));
 			this.m_okButton.Enabled = ((bool)(resources.GetObject("m_okButton.Enabled")));
 			this.m_okButton.FlatStyle = ((System.Windows.Forms.FlatStyle)(resources.GetObject("m_okButton.FlatStyle")));
@@ -185,8 +184,8 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 			bool success = m_iviLogicalNameEditor.ValidateValues();
 			if (success == false)
 			{
-				// The OK button's DialogResult would close the form, so it is reset to keep the
-				// dialog open while the name is invalid.
+				// The OK button sets no DialogResult of its own (under Mono that would close the
+				// dialog whatever this handler does), so with None the dialog stays open for correction.
 				this.DialogResult = DialogResult.None;
 				return;
 			}

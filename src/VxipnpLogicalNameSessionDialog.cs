@@ -79,7 +79,6 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
             this.m_okButton.AccessibleName = ((string)(resources.GetObject("m_okButton.AccessibleName")));
             this.m_okButton.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("m_okButton.Anchor")));
             this.m_okButton.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("m_okButton.BackgroundImage")));
-            this.m_okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.m_okButton.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("m_okButton.Dock")));
             this.m_okButton.Enabled = ((bool)(resources.GetObject("m_okButton.Enabled")));
             this.m_okButton.FlatStyle = ((System.Windows.Forms.FlatStyle)(resources.GetObject("m_okButton.FlatStyle")));
@@ -187,8 +186,8 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 			// if values are not to the point, don't let dialog close
 			if (acceptValues == false)
 			{
-				// The OK button's DialogResult is OK, which would close the form after this
-				// handler; resetting it to None keeps the dialog open for correction.
+				// The OK button sets no DialogResult of its own (under Mono that would close the
+				// dialog whatever this handler does), so with None the dialog stays open for correction.
 				DialogResult = DialogResult.None; 
                 return;
             }

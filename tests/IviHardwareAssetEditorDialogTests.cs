@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Ivi.ConfigServer.Interop;
 using Xunit;
 
@@ -20,12 +21,12 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 			IviConfigStore store = StoreWith("Instrument", "Instrument #1");
 			using (IviHardwareAssetEditorDialog dialog = new IviHardwareAssetEditorDialog(store, "GPIB0::22::INSTR"))
 			{
-				dialog.Show();
-				Assert.Equal("Instrument #2", TestSupport.Find<System.Windows.Forms.TextBox>(dialog, "m_nameTextBox").Text);
-				Assert.Equal("GPIB0::22::INSTR", TestSupport.Find<System.Windows.Forms.TextBox>(dialog, "m_addressTextBox").Text);
-				TestSupport.Type(dialog, "m_descTextBox", "bench meter");
-
-				Assert.True(TestSupport.ClickOk(dialog));
+				Assert.Equal(DialogResult.OK, TestSupport.ShowAndClickOk(dialog, () =>
+				{
+					Assert.Equal("Instrument #2", TestSupport.Find<TextBox>(dialog, "m_nameTextBox").Text);
+					Assert.Equal("GPIB0::22::INSTR", TestSupport.Find<TextBox>(dialog, "m_addressTextBox").Text);
+					TestSupport.Type(dialog, "m_descTextBox", "bench meter");
+				}));
 			}
 			IviHardwareAsset added = store.HardwareAssets["Instrument #2"];
 			Assert.Equal("bench meter", added.Description);
@@ -41,10 +42,7 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 			IviConfigStore store = StoreWith("Instrument");
 			using (IviHardwareAssetEditorDialog dialog = new IviHardwareAssetEditorDialog(store, "GPIB0::22::INSTR"))
 			{
-				dialog.Show();
-				TestSupport.Type(dialog, "m_nameTextBox", name);
-
-				Assert.False(TestSupport.ClickOk(dialog));
+				Assert.Equal(DialogResult.None, TestSupport.ShowAndClickOk(dialog, () => TestSupport.Type(dialog, "m_nameTextBox", name)));
 			}
 			Assert.Equal(1, store.HardwareAssets.Count);
 		}
@@ -57,12 +55,12 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 			IviHardwareAsset asset = store.HardwareAssets["Instrument"];
 			using (IviHardwareAssetEditorDialog dialog = new IviHardwareAssetEditorDialog(store, asset))
 			{
-				dialog.Show();
 				Assert.Equal("Instrument Properties - Instrument", dialog.Text);
-				TestSupport.Type(dialog, "m_nameTextBox", "Meter");
-				TestSupport.Type(dialog, "m_addressTextBox", "GPIB0::22::INSTR");
-
-				Assert.True(TestSupport.ClickOk(dialog));
+				Assert.Equal(DialogResult.OK, TestSupport.ShowAndClickOk(dialog, () =>
+				{
+					TestSupport.Type(dialog, "m_nameTextBox", "Meter");
+					TestSupport.Type(dialog, "m_addressTextBox", "GPIB0::22::INSTR");
+				}));
 				Assert.Same(asset, dialog.IviHardwareAsset);
 			}
 			Assert.Same(asset, store.HardwareAssets["Meter"]);

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Ivi.ConfigServer.Interop;
 using Xunit;
 
@@ -24,12 +25,12 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 			IviLogicalName logicalName = store.LogicalNames["MyDmm"];
 			using (IviLogicalNameEditorDialog dialog = new IviLogicalNameEditorDialog(store, logicalName))
 			{
-				dialog.Show();
-				Assert.Equal("MyDmm", TestSupport.Find<System.Windows.Forms.TextBox>(dialog, "m_nameTextBox").Text);
-				TestSupport.Type(dialog, "m_nameTextBox", "BenchDmm");
-				TestSupport.Type(dialog, "m_descTextBox", "the bench multimeter");
-
-				Assert.True(TestSupport.ClickOk(dialog));
+				Assert.Equal(DialogResult.OK, TestSupport.ShowAndClickOk(dialog, () =>
+				{
+					Assert.Equal("MyDmm", TestSupport.Find<TextBox>(dialog, "m_nameTextBox").Text);
+					TestSupport.Type(dialog, "m_nameTextBox", "BenchDmm");
+					TestSupport.Type(dialog, "m_descTextBox", "the bench multimeter");
+				}));
 			}
 			Assert.Same(logicalName, store.LogicalNames["BenchDmm"]);
 			Assert.Equal("the bench multimeter", logicalName.Description);
@@ -45,11 +46,11 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 			IviLogicalName logicalName = store.LogicalNames["MyDmm"];
 			using (IviLogicalNameEditorDialog dialog = new IviLogicalNameEditorDialog(store, logicalName))
 			{
-				dialog.Show();
-				TestSupport.Type(dialog, "m_nameTextBox", name);
-				TestSupport.Type(dialog, "m_descTextBox", "new");
-
-				Assert.False(TestSupport.ClickOk(dialog));
+				Assert.Equal(DialogResult.None, TestSupport.ShowAndClickOk(dialog, () =>
+				{
+					TestSupport.Type(dialog, "m_nameTextBox", name);
+					TestSupport.Type(dialog, "m_descTextBox", "new");
+				}));
 			}
 			Assert.Equal("MyDmm", logicalName.Name);
 			Assert.Equal("old", logicalName.Description);

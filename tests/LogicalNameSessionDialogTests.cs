@@ -34,7 +34,6 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 				dialog = new IviCLogicalNameSessionDialog(m_store, m_logicalName);
 			else
 				dialog = new VxipnpLogicalNameSessionDialog(m_store, m_logicalName);
-			dialog.Show();
 			return dialog;
 		}
 
@@ -51,18 +50,19 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 		{
 			using (Form dialog = Open(kind))
 			{
-				Assert.Equal("Dmm", TestSupport.Find<ComboBox>(dialog, "m_instrumentComboBox").SelectedItem);
-				TestSupport.Type(dialog, "m_nameTextBox", "BenchDmm");
-				TestSupport.Type(dialog, "m_descTextBox", "new");
-				Pick(dialog, "m_instrumentComboBox", "Scope");
-				if (driver != null)
+				Assert.Equal(DialogResult.OK, TestSupport.ShowAndClickOk(dialog, () =>
 				{
-					ComboBox drivers = TestSupport.Find<ComboBox>(dialog, "m_driverComboBox");
-					Assert.Equal(new object[] { driver }, drivers.Items.Cast<object>());
-					drivers.SelectedItem = driver;
-				}
-
-				Assert.True(TestSupport.ClickOk(dialog));
+					Assert.Equal("Dmm", TestSupport.Find<ComboBox>(dialog, "m_instrumentComboBox").SelectedItem);
+					TestSupport.Type(dialog, "m_nameTextBox", "BenchDmm");
+					TestSupport.Type(dialog, "m_descTextBox", "new");
+					Pick(dialog, "m_instrumentComboBox", "Scope");
+					if (driver != null)
+					{
+						ComboBox drivers = TestSupport.Find<ComboBox>(dialog, "m_driverComboBox");
+						Assert.Equal(new object[] { driver }, drivers.Items.Cast<object>());
+						drivers.SelectedItem = driver;
+					}
+				}));
 			}
 			Assert.Equal("BenchDmm", m_logicalName.Name);
 			Assert.Equal("new", m_logicalName.Description);
@@ -84,12 +84,13 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 				m_session.HardwareAsset = null;
 			using (Form dialog = Open(kind))
 			{
-				if (emptyName)
-					TestSupport.Type(dialog, "m_nameTextBox", "");
-				Assert.Equal(emptyName ? "Dmm" : null, TestSupport.Find<ComboBox>(dialog, "m_instrumentComboBox").SelectedItem);
-				TestSupport.Type(dialog, "m_descTextBox", "new");
-
-				Assert.False(TestSupport.ClickOk(dialog));
+				Assert.Equal(DialogResult.None, TestSupport.ShowAndClickOk(dialog, () =>
+				{
+					if (emptyName)
+						TestSupport.Type(dialog, "m_nameTextBox", "");
+					Assert.Equal(emptyName ? "Dmm" : null, TestSupport.Find<ComboBox>(dialog, "m_instrumentComboBox").SelectedItem);
+					TestSupport.Type(dialog, "m_descTextBox", "new");
+				}));
 			}
 			Assert.Equal("MyDmm", m_logicalName.Name);
 			Assert.Equal("old", m_logicalName.Description);

@@ -39,6 +39,7 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 				moreInfo.PerformClick();
 				Assert.Equal(height + infoText.Height + 8, dialog.Height);
 				Assert.True(infoText.Visible);
+				Assert.True(infoText.Bottom <= dialog.ClientSize.Height);
 				Assert.NotEqual(closedText, moreInfo.Text);
 
 				moreInfo.PerformClick();

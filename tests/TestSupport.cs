@@ -30,12 +30,37 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 			Find<TextBox>(parent, textBoxName).Text = text;
 		}
 
-		/// <summary>Clicks the dialog's OK button and says whether the dialog would close.</summary>
-		public static bool ClickOk(Form dialog)
+		/// <summary>
+		/// Shows the dialog modally, as a caller does; once it is up, runs fill and clicks OK.
+		/// Gives the result the click closed the dialog with, or None when the dialog stayed open
+		/// (it is then closed).
+		/// </summary>
+		public static DialogResult ShowAndClickOk(Form dialog, Action fill)
 		{
-			Find<Button>(dialog, "m_okButton").PerformClick();
-			Application.DoEvents();
-			return dialog.DialogResult == DialogResult.OK;
+			Exception failure = null;
+			bool stayedOpen = false;
+			dialog.Shown += (sender, e) =>
+			{
+				try
+				{
+					fill();
+					Find<Button>(dialog, "m_okButton").PerformClick();
+				}
+				catch (Exception ex)
+				{
+					failure = ex;
+				}
+				dialog.BeginInvoke(new MethodInvoker(() =>
+				{
+					stayedOpen = dialog.Visible;
+					if (stayedOpen)
+						dialog.Close();
+				}));
+			};
+			DialogResult result = dialog.ShowDialog();
+			if (failure != null)
+				throw new InvalidOperationException("Filling the dialog failed.", failure);
+			return stayedOpen ? DialogResult.None : result;
 		}
 	}
 }
