@@ -53,7 +53,7 @@ namespace Agilent.TMToolkit.Utils
 			m_instrumentComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
 			m_instrumentComboBox.Location = new Point(104, 72);
 			m_instrumentComboBox.Name = "m_instrumentComboBox";
-			m_instrumentComboBox.Size = new Size(248, 21);
+			m_instrumentComboBox.Size = new Size(264, 21);
 			m_instrumentComboBox.TabIndex = 1;
 
 			m_driverLabel.Location = new Point(8, 108);
@@ -65,7 +65,7 @@ namespace Agilent.TMToolkit.Utils
 			m_driverComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
 			m_driverComboBox.Location = new Point(104, 104);
 			m_driverComboBox.Name = "m_driverComboBox";
-			m_driverComboBox.Size = new Size(248, 21);
+			m_driverComboBox.Size = new Size(264, 21);
 			m_driverComboBox.TabIndex = 2;
 			m_driverComboBox.Visible = m_hasDriver;
 
