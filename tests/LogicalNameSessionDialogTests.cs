@@ -108,5 +108,16 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 			IviInvalidItemException e = Assert.Throws<IviInvalidItemException>(() => new IviCLogicalNameSessionDialog(m_store, m_logicalName));
 			Assert.Equal("The logical name 'MyDmm' has no session.", e.Message);
 		}
+
+		[Theory]
+		[InlineData(null, "Direct I/O")]
+		[InlineData("ag3440x", "IVI-C")]
+		[InlineData("hp34401a", "VXIplug&play")]
+		public void TheSessionsDriverGivesItsKind(string driver, string kind)
+		{
+			m_session.SoftwareModule = driver != null ? m_store.SoftwareModules[driver] : null;
+
+			Assert.Equal(kind, ConfigStoreUtils.SessionDriverTypeString(ConfigStoreUtils.SessionDriverTypeOf(m_logicalName)));
+		}
 	}
 }

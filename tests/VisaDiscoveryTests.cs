@@ -56,6 +56,34 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 		}
 
 		[Fact]
+		public void ACancelDuringTheSearchStopsDetectionShortOf100()
+		{
+			TestSupport.UseInstruments("GPIB0::22::INSTR", "ASRL1::INSTR", "VXI0::24::INSTR");
+			List<int> progress = new List<int>();
+			using (VisaDiscovery discovery = new VisaDiscovery())
+			{
+				discovery.Progress += (sender, e) =>
+				{
+					progress.Add(e.PercentComplete);
+					if (progress.Count == 2)
+						discovery.Cancel();
+				};
+
+				Assert.Empty(discovery.DetectInstruments("?*"));
+			}
+			Assert.DoesNotContain(100, progress);
+		}
+
+		[Fact]
+		public void AnAddressIsValidWhenVisaCanParseIt()
+		{
+			TestSupport.UseInstruments();
+			Assert.True(VisaResourceName.IsValid("GPIB0::22::INSTR"));
+			Assert.True(VisaResourceName.IsValid("TCPIP0::localhost::inst0::INSTR"));
+			Assert.False(VisaResourceName.IsValid("bogus"));
+		}
+
+		[Fact]
 		public void NoInstrumentsGiveAnEmptyArray()
 		{
 			TestSupport.UseInstruments("# nothing connected");
