@@ -4,15 +4,10 @@ using System.Runtime.Serialization;
 namespace Agilent.TMFramework.InstrumentIO
 {
 	/// <summary>
-	/// A VISA status code. Any code VISA returns can be cast to it; the named ones are those this
-	/// library tells apart.
+	/// A VISA status code: the callers cast the status a VISA call returns to it.
 	/// </summary>
 	public enum VisaStatus
 	{
-		Success = 0,
-		ErrorResourceNotFound = unchecked((int)0xBFFF0011),
-		ErrorTimeout = unchecked((int)0xBFFF0015),
-		ErrorNotSupportedOperation = unchecked((int)0xBFFF0067)
 	}
 
 	// used when a VISA call fails
