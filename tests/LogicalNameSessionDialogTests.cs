@@ -19,6 +19,8 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 				m_store.HardwareAssets.Add(new IviHardwareAssetClass { Name = name, IOResourceDescriptor = "GPIB0::22::INSTR" });
 			m_store.SoftwareModules.Add(new IviSoftwareModuleClass { Name = "ag3440x", Prefix = "ag3440x" });
 			m_store.SoftwareModules.Add(new IviSoftwareModuleClass { Name = "hp34401a" });
+			m_store.SoftwareModules.Add(new IviSoftwareModuleClass { Name = "ag34410", Prefix = "ag34410" });
+			m_store.SoftwareModules.Add(new IviSoftwareModuleClass { Name = "hp34970a" });
 			m_session = new IviDriverSessionClass { Name = "MyDmm", Description = "old", HardwareAsset = m_store.HardwareAssets["Dmm"] };
 			m_store.Sessions.Add(m_session);
 			m_logicalName = new IviLogicalNameClass { Name = "MyDmm", Description = "old", Session = m_session };
@@ -43,11 +45,13 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 		}
 
 		[Theory]
-		[InlineData("direct-io", null)]
-		[InlineData("ivi-c", "ag3440x")]
-		[InlineData("vxipnp", "hp34401a")]
-		public void EditsLandInTheLogicalNameAndItsSession(string kind, string driver)
+		[InlineData("direct-io", null, null)]
+		[InlineData("ivi-c", "ag3440x", "ag34410")]
+		[InlineData("vxipnp", "hp34401a", "hp34970a")]
+		public void EditsLandInTheLogicalNameAndItsSession(string kind, string oldDriver, string driver)
 		{
+			if (oldDriver != null)
+				m_session.SoftwareModule = m_store.SoftwareModules[oldDriver];
 			using (Form dialog = Open(kind))
 			{
 				Assert.Equal(DialogResult.OK, TestSupport.ShowAndClickOk(dialog, () =>
@@ -59,7 +63,8 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 					if (driver != null)
 					{
 						ComboBox drivers = TestSupport.Find<ComboBox>(dialog, "m_driverComboBox");
-						Assert.Equal(new object[] { driver }, drivers.Items.Cast<object>());
+						Assert.Equal(new object[] { oldDriver, driver }, drivers.Items.Cast<object>());
+						Assert.Equal(oldDriver, drivers.SelectedItem);
 						drivers.SelectedItem = driver;
 					}
 				}));

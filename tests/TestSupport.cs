@@ -38,29 +38,28 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 		public static DialogResult ShowAndClickOk(Form dialog, Action fill)
 		{
 			Exception failure = null;
-			bool stayedOpen = false;
+			bool clicking = false, closedByClick = false;
+			dialog.FormClosing += (sender, e) => closedByClick |= clicking;
 			dialog.Shown += (sender, e) =>
 			{
 				try
 				{
 					fill();
+					clicking = true;
 					Find<Button>(dialog, "m_okButton").PerformClick();
 				}
 				catch (Exception ex)
 				{
 					failure = ex;
 				}
-				dialog.BeginInvoke(new MethodInvoker(() =>
-				{
-					stayedOpen = dialog.Visible;
-					if (stayedOpen)
-						dialog.Close();
-				}));
+				clicking = false;
+				if (!closedByClick)
+					dialog.BeginInvoke(new MethodInvoker(dialog.Close));
 			};
 			DialogResult result = dialog.ShowDialog();
 			if (failure != null)
 				throw new InvalidOperationException("Filling the dialog failed.", failure);
-			return stayedOpen ? DialogResult.None : result;
+			return closedByClick ? result : DialogResult.None;
 		}
 	}
 }
