@@ -140,11 +140,10 @@ namespace Agilent.TMToolkit.Utils
 
 		/// <summary>
 		/// Writes the picks into the session and the name and description into the logical name
-		/// and its session; hands the logical name back and returns its session. ValidateValues
-		/// must have passed.
+		/// and its session, and hands both back. ValidateValues must have passed.
 		/// </summary>
 		[CLSCompliant(false)]
-		protected IviSession AcceptValues(ref IviLogicalName logicalName)
+		public void Accept(ref IviLogicalName logicalName, ref IviSession session)
 		{
 			if (m_configStore == null)
 				throw new InvalidOperationException("Must call Setup() first");
@@ -154,7 +153,7 @@ namespace Agilent.TMToolkit.Utils
 				m_session.SoftwareModule = m_configStore.SoftwareModules[(string)m_driverComboBox.SelectedItem];
 
 			logicalName = m_logicalNameEditor.Accept();
-			return m_session;
+			session = m_session;
 		}
 	}
 
@@ -165,12 +164,6 @@ namespace Agilent.TMToolkit.Utils
 	{
 		public DirectIOLogicalNameSessionEditor() : base(false)
 		{
-		}
-
-		[CLSCompliant(false)]
-		public void Accept(ref IviLogicalName logicalName, ref IviSession session)
-		{
-			session = AcceptValues(ref logicalName);
 		}
 	}
 
@@ -187,12 +180,6 @@ namespace Agilent.TMToolkit.Utils
 		protected override bool IsDriver(IviSoftwareModule softwareModule)
 		{
 			return string.IsNullOrEmpty(softwareModule.Prefix);
-		}
-
-		[CLSCompliant(false)]
-		public void Accept(ref IviLogicalName logicalName, ref IviSession session)
-		{
-			session = AcceptValues(ref logicalName);
 		}
 	}
 
@@ -214,7 +201,9 @@ namespace Agilent.TMToolkit.Utils
 		[CLSCompliant(false)]
 		public void Accept(ref IviLogicalName logicalName, ref IIviDriverSession session)
 		{
-			session = AcceptValues(ref logicalName) as IIviDriverSession;
+			IviSession acceptedSession = null;
+			Accept(ref logicalName, ref acceptedSession);
+			session = acceptedSession as IIviDriverSession;
 		}
 	}
 }
