@@ -21,7 +21,6 @@ namespace Agilent.TMToolkit.Utils
 		private ErrorProvider m_errorProvider;
 
 		private IviConfigStore m_configStore;
-		private IviLogicalName m_logicalName;
 		private IviSession m_session;
 		private readonly bool m_hasDriver;
 
@@ -86,15 +85,10 @@ namespace Agilent.TMToolkit.Utils
 		[CLSCompliant(false)]
 		public void Setup(IviConfigStore configStore, IviLogicalName logicalName)
 		{
-			if (configStore == null)
-				throw new ArgumentNullException("configStore");
-			if (logicalName == null)
-				throw new ArgumentNullException("logicalName");
-
-			m_configStore = configStore;
-			m_logicalName = logicalName;
-			m_session = logicalName.Session;
+			// The name editor checks both arguments for null.
 			m_logicalNameEditor.Setup(configStore, logicalName, true);
+			m_configStore = configStore;
+			m_session = logicalName.Session;
 
 			m_instrumentComboBox.Items.Clear();
 			foreach (IviHardwareAsset hardwareAsset in configStore.HardwareAssets)
