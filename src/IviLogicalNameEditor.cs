@@ -342,24 +342,31 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 
 		private bool NameExists(string name)
 		{
-			// When names are matched, a name counts as taken only if both a logical name and a
-			// session with that name exist.
+			// When names are matched, a name counts as taken if a logical name or a session with
+			// that name exists.
 			bool toReturn = true;
 
 			try
 			{
 				// returns if the name exists, otherwise it throws
 				IviLogicalName logicalName = m_configStore.LogicalNames[name];
-				if (m_matchLogicalNameAndSession)
-				{
-					IviSession Session = m_configStore.Sessions[name];
-				}
 			}
 			catch
 			{
 				// The store indexers throw for a missing name, so any exception here means "not
 				// found".
 				toReturn = false;
+				if (m_matchLogicalNameAndSession)
+				{
+					try
+					{
+						IviSession Session = m_configStore.Sessions[name];
+						toReturn = true;
+					}
+					catch
+					{
+					}
+				}
 			}
 
 			return toReturn;

@@ -459,14 +459,17 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 				throw new ArgumentNullException("resourceNames");
 
 
-            // A Cancel made before this point is discarded. Note also that IdentifyInstrument
-            // clears the flag again for each instrument, so a cancel can only be noticed by the
-            // check after that call returns.
+            // A Cancel made before this point is discarded. IdentifyInstrument clears the flag
+            // again for each instrument, so the loop checks it before each call as well as after.
             m_cancelled = false;
 
 
 			int count = resourceNames.Length;
 			string [] responses = new string[count];
+			// Every element starts as string.Empty, so it is never null when the query fails or
+			// the loop stops early.
+			for(int i = 0; i < count; i++)
+				responses[i] = string.Empty;
 
 			// There is no reason to do anything but get the IDNs of the ones that
 			// are not empty.  But we'll need to go through all the progress steps
@@ -477,11 +480,6 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 				{
                     string resourceName = resourceNames[i];
 
-					// Setting the element first guarantees it is string.Empty rather than null
-					// when the query fails or the loop stops early.
-					responses[i] = string.Empty;
-
-
                     string progressUpdate = ResMgr.GetString("Discovery_IdentifyProgressUpdate");
                     string progressMessage = string.Format(progressUpdate, resourceName);
                     // Progress is reported before the query, so the last instrument reports 100
@@ -489,7 +487,10 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
                     // 100. Integer division truncates, so 3 names give 33, 66 and 100. A
                     // zero-length array skips the loop, so no division by zero happens.
                     OnProgressEvent(progressMessage, (((i+1) * 100) / count));
-					
+
+                    // A Cancel from the progress handler or made between instruments.
+                    if(m_cancelled)
+                        break;
 
 					try
 					{
@@ -502,8 +503,8 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 						const int VI_ERROR_TMO = unchecked((int)0xBFFF0015);
 						const int VI_ERROR_NSUP_OPER = unchecked((int)0xBFFF0067);
 						// Only timeouts and unsupported operations let the loop go on to the next
-						// name. Any other VisaException leaves the loop; it is absorbed by the
-						// outer catch, and the remaining elements stay null.
+						// name. Any other VisaException leaves the loop; it is traced by the
+						// outer catch, and the remaining elements stay string.Empty.
 						if((int)e.ErrorCode != VI_ERROR_TMO
 							&& (int)e.ErrorCode != VI_ERROR_NSUP_OPER)
 							throw;
@@ -513,13 +514,17 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
                         break;
 				}
 			}
-			catch(VisaException)
+			catch(VisaException e)
 			{
 				// Don't fail on something we can recover from... 
+				if(s_traceSwitch.TraceError)
+					Trace.WriteLine("IdentifyIntruments: " + e);
 			}
-			catch(Exception)
+			catch(Exception e)
 			{
 				// Just in case the instrument driver can raise other exceptions...
+				if(s_traceSwitch.TraceError)
+					Trace.WriteLine("IdentifyIntruments: " + e);
 			}
 			return responses;
 		}
@@ -564,8 +569,8 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 			if(s_traceSwitch.TraceInfo)
                 Trace.WriteLine("Attempting to identify " + resourceName);
 
-            // Clearing the flag here means a Cancel made between instruments in IdentifyIntruments
-            // is lost.
+            // A Cancel made before this call is discarded; IdentifyIntruments checks the flag
+            // before each call, so a Cancel made between its instruments still stops it.
             m_cancelled = false;
 
 
@@ -916,15 +921,16 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
             try
             {
                 int ret = VisaInterop.viParseRsrcEx(viDefRM, instr.ResourceName, ref intfType, ref intfNum, alias, exp, unaliasedExp);
-                // The result is accepted only if the call succeeds and the unaliased name is
-                // non-empty. Otherwise the descriptor keeps the name that was found.
+                // The result is accepted only if the call succeeds and the resource has an
+                // alias. Otherwise the descriptor keeps the name that was found.
                 if(VisaInteropUtil.Succeeded(ret) && unaliasedExp.Length > 0)
                 {
                     instr.ExpandedResourceName = exp.ToString();
                     instr.ResourceName = unaliasedExp.ToString();
-                    // Alias is set to the unaliased name. AddInstrResourceDetails tests only
-                    // whether Alias is non-empty, so the expanded name row appears exactly when
-                    // this branch ran.
+                    // viParseRsrcEx fills its last three buffers with the class, the expanded
+                    // unaliased name and the alias, so unaliasedExp holds the alias here and the
+                    // branch runs only for an aliased resource. AddInstrResourceDetails shows the
+                    // expanded name row exactly when Alias is non-empty.
                     instr.Alias = instr.ResourceName;
                  }
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Xml;
 using System.IO;
 using System.Reflection;
@@ -30,9 +31,8 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 			string resourcename = namespaceString + ".VxiDatabase.xml";
 			// GetManifestResourceStream returns null when no resource has that name. The load then
 			// fails inside BuildVxiDatabase and the database is left empty.
-			Stream resourceStream =  Assembly.GetAssembly(typeof(VxiDeviceDatabase)).GetManifestResourceStream(resourcename);
-			
-			m_vxiManufInfos = BuildVxiDatabase(resourceStream);
+			using (Stream resourceStream =  Assembly.GetAssembly(typeof(VxiDeviceDatabase)).GetManifestResourceStream(resourcename))
+				m_vxiManufInfos = BuildVxiDatabase(resourceStream);
 		}
 		
 		
@@ -330,9 +330,9 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 		private static VxiManufacturerInfoCollection BuildVxiDatabase(Stream xmlstream)
 		{
 			VxiManufacturerInfoCollection manufInfos = new VxiManufacturerInfoCollection();
-			// Any exception during loading is swallowed. The caller then gets only the
-			// manufacturers added before the failure, or an empty collection, and never an
-			// exception.
+			// Any exception during loading is written to the trace and not thrown. The caller then
+			// gets only the manufacturers added before the failure, or an empty collection, and
+			// never an exception.
 			try
 			{
 				XmlDocument doc = new XmlDocument();
@@ -418,8 +418,9 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 				}//foreach manufacturer node
 				
 			}//try
-			catch (Exception)
+			catch (Exception e)
 			{
+				Trace.WriteLine("BuildVxiDatabase: " + e);
 			}
 
 			return manufInfos;

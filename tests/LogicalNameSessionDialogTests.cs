@@ -102,6 +102,21 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 			Assert.Equal("old", m_session.Description);
 		}
 
+		[Theory]
+		[InlineData("Spare")]
+		[InlineData("Bench")]
+		public void ANameTakenByASessionOrALogicalNameAloneKeepsTheDialogOpen(string name)
+		{
+			IviSession benchSession = new IviSessionClass { Name = "BenchSession" };
+			m_store.Sessions.Add(new IviSessionClass { Name = "Spare" });
+			m_store.Sessions.Add(benchSession);
+			m_store.LogicalNames.Add(new IviLogicalNameClass { Name = "Bench", Session = benchSession });
+			using (Form dialog = Open("direct-io"))
+				Assert.Equal(DialogResult.None, TestSupport.ShowAndClickOk(dialog, () => TestSupport.Type(dialog, "m_nameTextBox", name)));
+			Assert.Equal("MyDmm", m_logicalName.Name);
+			Assert.Equal("MyDmm", m_session.Name);
+		}
+
 		[Fact]
 		public void TheIviCDialogNamesItsDriverTypeAndRefusesALogicalNameWithNoSession()
 		{

@@ -107,6 +107,31 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration.Tests
 		}
 
 		[Fact]
+		public void ACancelBetweenInstrumentsStopsIdentification()
+		{
+			TestSupport.UseInstruments("GPIB0::22::INSTR|HEWLETT-PACKARD,34401A,0,11-5-2", "GPIB0::23::INSTR|HEWLETT-PACKARD,34401A,0,11-5-2");
+			using (VisaDiscovery discovery = new VisaDiscovery())
+			{
+				int events = 0;
+				discovery.Progress += (sender, e) =>
+				{
+					if (++events == 2)
+						discovery.Cancel();
+				};
+
+				Assert.Equal(new[] { "HEWLETT-PACKARD,34401A,0,11-5-2", "" }, discovery.IdentifyIntruments(new[] { "GPIB0::22::INSTR", "GPIB0::23::INSTR" }));
+			}
+		}
+
+		[Fact]
+		public void AVisaErrorEndsIdentificationWithEmptyReplies()
+		{
+			TestSupport.UseInstruments("GPIB0::22::INSTR|HEWLETT-PACKARD,34401A,0,11-5-2");
+			using (VisaDiscovery discovery = new VisaDiscovery())
+				Assert.Equal(new[] { "", "" }, discovery.IdentifyIntruments(new[] { "GPIB0::5::INSTR", "GPIB0::22::INSTR" }));
+		}
+
+		[Fact]
 		public void DetailsDescribeGpibTcpipAndVxiInstruments()
 		{
 			TestSupport.UseInstruments(
