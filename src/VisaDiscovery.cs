@@ -592,9 +592,9 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
                     return string.Empty;
 
 				// Identify the instrument.  (This may have no effect / not be supported on some types of instruments, but that is okay.)
-				int viSendEndFlag = 0;
+				int bytesWritten = 0;
 				byte[] requestBuf = Encoding.ASCII.GetBytes("*IDN?\n");
-				status = VisaInterop.viBufWrite(vi, requestBuf, requestBuf.Length, ref viSendEndFlag);
+				status = VisaInterop.viBufWrite(vi, requestBuf, requestBuf.Length, ref bytesWritten);
 				if(VisaInteropUtil.Failed(status))
 				{
 					string desc = VisaInteropUtil.GetStatusDescription(vi, status);
@@ -913,24 +913,22 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
         {
             short intfType = 0;
             short intfNum = 0;
-            // The alias buffer holds 40 characters, and the expanded name buffers hold s_bufSize.
-            StringBuilder alias = new StringBuilder(40);
-            StringBuilder exp = new StringBuilder(s_bufSize); 
-            StringBuilder unaliasedExp = new StringBuilder(s_bufSize); 
+            // The class buffer holds 40 characters, and the name buffers hold s_bufSize.
+            StringBuilder resourceClass = new StringBuilder(40);
+            StringBuilder expandedName = new StringBuilder(s_bufSize); 
+            StringBuilder alias = new StringBuilder(s_bufSize); 
 
             try
             {
-                int ret = VisaInterop.viParseRsrcEx(viDefRM, instr.ResourceName, ref intfType, ref intfNum, alias, exp, unaliasedExp);
+                int ret = VisaInterop.viParseRsrcEx(viDefRM, instr.ResourceName, ref intfType, ref intfNum, resourceClass, expandedName, alias);
                 // The result is accepted only if the call succeeds and the resource has an
                 // alias. Otherwise the descriptor keeps the name that was found.
-                if(VisaInteropUtil.Succeeded(ret) && unaliasedExp.Length > 0)
+                if(VisaInteropUtil.Succeeded(ret) && alias.Length > 0)
                 {
-                    instr.ExpandedResourceName = exp.ToString();
-                    instr.ResourceName = unaliasedExp.ToString();
-                    // viParseRsrcEx fills its last three buffers with the class, the expanded
-                    // unaliased name and the alias, so unaliasedExp holds the alias here and the
-                    // branch runs only for an aliased resource. AddInstrResourceDetails shows the
-                    // expanded name row exactly when Alias is non-empty.
+                    instr.ExpandedResourceName = expandedName.ToString();
+                    instr.ResourceName = alias.ToString();
+                    // AddInstrResourceDetails shows the expanded name row exactly when Alias is
+                    // non-empty.
                     instr.Alias = instr.ResourceName;
                  }
             }
@@ -943,12 +941,12 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 
         private void GetInstrAttributes(int vi, IInstrAttributes instrAttributes)
         {
-            StringBuilder driverName = new StringBuilder(s_bufSize); 
+            StringBuilder interfaceName = new StringBuilder(s_bufSize); 
             const int VI_ATTR_TULIP_INTF_NAME = unchecked((int)0x0FFF802C);
-            int status = VisaInterop.viGetAttribute(vi, VI_ATTR_TULIP_INTF_NAME, driverName);
+            int status = VisaInterop.viGetAttribute(vi, VI_ATTR_TULIP_INTF_NAME, interfaceName);
             if (VisaInteropUtil.Succeeded(status))
             {
-                instrAttributes.TulipInterfaceName = driverName.ToString();
+                instrAttributes.TulipInterfaceName = interfaceName.ToString();
             }
         }
 
@@ -1139,7 +1137,7 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
             if(VisaInteropUtil.Succeeded(status))
             {
                 // 0 indicates false; anything else, true.
-                usb.Is4882Compliant = shortVal != 0 ? true : false;
+                usb.Is4882Compliant = shortVal != 0;
             }
         }
 
@@ -1310,11 +1308,11 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
         {
 			// Remote Interface protocol.
 			string remote = ResMgr.GetString("Discovery_Unknown");
-			if(tcpip.RemoteInterfaceType == 1)
+			if(tcpip.RemoteInterfaceType == VisaInteropUtil.VI_INTF_GPIB)
 				remote = "GPIB";  // Do not localize!
-			else if(tcpip.RemoteInterfaceType == 4)
+			else if(tcpip.RemoteInterfaceType == VisaInteropUtil.VI_INTF_ASRL)
 				remote = "ASRL";  // Do not localize!
-			else if(tcpip.RemoteInterfaceType == 2)
+			else if(tcpip.RemoteInterfaceType == VisaInteropUtil.VI_INTF_VXI)
 				remote = "VXI";   // Do not localize!
 			details.Add(ResMgr.GetString("Discovery_DetailsRemoteInterfaceType"), remote);
         }
