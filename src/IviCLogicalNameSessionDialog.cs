@@ -33,12 +33,12 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration{
       InitializeComponent();
 
       SessionDriverType type = ConfigStoreUtils.SessionDriverTypeOf(logicalName);
-      string users_title = SR.GetString("xxSessionEditorDialogTitle");
-      string types_string = ConfigStoreUtils.SessionDriverTypeString(type);
+      string titlePattern = SR.GetString("xxSessionEditorDialogTitle");
+      string typeString = ConfigStoreUtils.SessionDriverTypeString(type);
 
       // The title format takes the logical name as argument 0 and the driver type text as argument
       // 1.
-      Text = string.Format(users_title, logicalName.Name, types_string);
+      Text = string.Format(titlePattern, logicalName.Name, typeString);
 
       m_configStore = configStore;
       m_iviLogicalName = logicalName;
@@ -204,7 +204,7 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration{
 
     [CLSCompliant(false)]
     public IviSession IviSession{
-      get{ return (IviSession) m_iviSession; }
+      get{ return m_iviSession; }
     }
 
     [CLSCompliant(false)]

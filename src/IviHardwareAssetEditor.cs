@@ -378,7 +378,7 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 					// Special rule: allow user to edit an existing IviHwAsset and not change its name
 					//   (otherwise, he would not be able to edit an existing IviHwAsset)
 					if (	(m_editingExistingHwAsset == false)
-							|| ((string)m_hardwareAsset.Name != name)	)
+							|| (m_hardwareAsset.Name != name)	)
 					{
 						nameCheckOK = false;
 						errMsg = String.Format(SR.GetString("IviHwAssetEditor_NameExists"), name);
@@ -466,7 +466,7 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 			{
 				// The lookup is the existence test: if the indexer throws for any reason, the name
 				// is treated as unused.
-				Ivi.ConfigServer.Interop.IviHardwareAsset hwAsset = (Ivi.ConfigServer.Interop.IviHardwareAsset)m_configStore.HardwareAssets[name];
+				Ivi.ConfigServer.Interop.IviHardwareAsset hwAsset = m_configStore.HardwareAssets[name];
 			}
 			catch
 			{
@@ -494,7 +494,7 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 				{
 					// Same existence test as NameExists: only a throwing lookup marks the
 					// candidate free.
-					Ivi.ConfigServer.Interop.IviHardwareAsset hwAsset = (Ivi.ConfigServer.Interop.IviHardwareAsset)configStore.HardwareAssets[candidateName];
+					Ivi.ConfigServer.Interop.IviHardwareAsset hwAsset = configStore.HardwareAssets[candidateName];
 				}
 
 				catch

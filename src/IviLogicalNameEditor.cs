@@ -360,7 +360,7 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 				{
 					try
 					{
-						IviSession Session = m_configStore.Sessions[name];
+						IviSession session = m_configStore.Sessions[name];
 						toReturn = true;
 					}
 					catch

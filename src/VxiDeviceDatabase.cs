@@ -15,7 +15,7 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 	/// from a database for vxi devices.</remarks>
 	public class VxiDeviceDatabase
 	{
-		private static VxiManufacturerInfoCollection m_vxiManufInfos;
+		private static VxiManufacturerInfoCollection s_vxiManufInfos;
 		
 		/// <summary>
 		/// Runs once, before the first call to any lookup. Every lookup then reads the same
@@ -28,11 +28,11 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 			// The embedded resource must keep this exact name, for example
 			// "Agilent.TMFramework.InstrumentIO.Configuration.VxiDatabase.xml". Moving the class
 			// to another namespace changes the name it looks for.
-			string resourcename = namespaceString + ".VxiDatabase.xml";
+			string resourceName = namespaceString + ".VxiDatabase.xml";
 			// GetManifestResourceStream returns null when no resource has that name. The load then
 			// fails inside BuildVxiDatabase and the database is left empty.
-			using (Stream resourceStream =  Assembly.GetAssembly(typeof(VxiDeviceDatabase)).GetManifestResourceStream(resourcename))
-				m_vxiManufInfos = BuildVxiDatabase(resourceStream);
+			using (Stream resourceStream =  Assembly.GetAssembly(typeof(VxiDeviceDatabase)).GetManifestResourceStream(resourceName))
+				s_vxiManufInfos = BuildVxiDatabase(resourceStream);
 		}
 		
 		
@@ -68,10 +68,8 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 		{
 			// Both lookups are delegated to the collection classes. What an unknown manufacturer
 			// id or model id returns is decided there.
-			VxiDeviceInfoCollection vxiDeviceInfos = m_vxiManufInfos.GetDevices(manufId);
-			VxiDeviceInfo vxiDeviceInfo = vxiDeviceInfos.GetDeviceInfo(modelId);
-
-			return vxiDeviceInfo;
+			VxiDeviceInfoCollection vxiDeviceInfos = s_vxiManufInfos.GetDevices(manufId);
+			return vxiDeviceInfos.GetDeviceInfo(modelId);
 		}
 		
 		/// <summary>Gets a manufacturer information object matching a given manufacturer id</summary>
@@ -102,7 +100,7 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 		/// </example>
 		public static VxiManufacturerInfo GetManufacturerInfo(int manufId)
 		{
-			return m_vxiManufInfos.GetManufacturerInfo(manufId);
+			return s_vxiManufInfos.GetManufacturerInfo(manufId);
 		}
 		
 		/// <summary>Gets the manufacturer name given a manufacturer id</summary>
@@ -132,7 +130,7 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 		/// </example>
 		public static string GetManufacturerName(int manufacturerId)
 		{
-			return m_vxiManufInfos.GetManufacturerName(manufacturerId);
+			return s_vxiManufInfos.GetManufacturerName(manufacturerId);
 		}
 
 		/// <summary>Gets the manufacturer abbreviation given a manufacturer id</summary>
@@ -162,7 +160,7 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 		/// </example>
 		public static string GetManufacturerAbbr(int manufacturerId)
 		{
-			return m_vxiManufInfos.GetManufacturerAbbreviation(manufacturerId);
+			return s_vxiManufInfos.GetManufacturerAbbreviation(manufacturerId);
 		}
 		
 		/// <summary>Gets the manufacturer abbreviation given a manufacturer name</summary>
@@ -192,7 +190,7 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 		/// </example>
 		public static string GetManufacturerAbbr(string manufacturerName)
 		{
-			return m_vxiManufInfos.GetManufacturerAbbreviation(manufacturerName);
+			return s_vxiManufInfos.GetManufacturerAbbreviation(manufacturerName);
 		}
 		
 		/// <summary>Gets an array of model Ids for a manufacturer given a manufacturer id</summary>
@@ -226,7 +224,7 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 		/// </example>
 		public static int[] GetModelIds(int manufacturerId)
 		{
-			return m_vxiManufInfos.GetModelIds(manufacturerId);
+			return s_vxiManufInfos.GetModelIds(manufacturerId);
 		}
 		
 		/// <summary>Gets a string array of device names for a manufacturer given a manufacturer id</summary>
@@ -259,7 +257,7 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 		/// </example>
 		public static string[] GetModelNames(int manufacturerId)
 		{
-			return m_vxiManufInfos.GetModelNames(manufacturerId);
+			return s_vxiManufInfos.GetModelNames(manufacturerId);
 		}
 		
 		/// <summary>Returns an array of all manufacturer ids in the database.</summary>
@@ -289,7 +287,7 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 		/// </example>
 		public static int[] GetManufacturerIds()
 		{
-			return m_vxiManufInfos.GetManufacturerIds();
+			return s_vxiManufInfos.GetManufacturerIds();
 		}
 		
 		/// <summary>Returns an array of all manufacturer names in the database.</summary>
@@ -319,7 +317,7 @@ namespace Agilent.TMFramework.InstrumentIO.Configuration
 		/// </example>
 		public static string[] GetManufacturerNames()
 		{
-			return m_vxiManufInfos.GetManufacturerNames();
+			return s_vxiManufInfos.GetManufacturerNames();
 		}
 
 		/// <summary>
